@@ -1,0 +1,168 @@
+using System;
+using System.Collections;
+using System.Text.RegularExpressions;
+using Singletons;
+
+namespace USB_Historian
+{
+	public partial class USBDevices
+	{
+		public abstract partial class USBDevice
+		{
+            private static void ParseUsbDeviceRecords(decimal registryAccessLevel, string registryPath)
+            {
+                string[] allPortableDevices = null;
+                Regex regexLocalMassStorage = null;
+                Regex regexPortableMediaPlayer = null;
+                Regex regexMTP = null;
+                Regex regexCameraMSCd = null;
+                string FriendlyName = null;
+                Hashtable table = null;
+                int index = 0;
+                string str4 = null;
+                Match matchLocalMassStorage = null;
+                Match matchPortableMediaPlayer = null;
+                string keyNameUnescaped = null;
+                Match matchMTP = null;
+                Match matchCameraMSCd = null;
+                string oneLevelHigher = null;
+                DictionaryEntry entryInMyDictionary = default(DictionaryEntry);
+                USBDevices.USBDeviceProperties device = null;
+                string[] deviceIdParts = null;
+                try
+                {
+                    allPortableDevices = registryPath.Split(new char[] { (char)ResourceReader.GetInt32(2344) });
+                    regexLocalMassStorage = new Regex(StringTable.GetString(6208), (RegexOptions)ResourceReader.GetInt32(2348));
+                    regexPortableMediaPlayer = new Regex(StringTable.GetString(6429), (RegexOptions)ResourceReader.GetInt32(2356));
+                    regexMTP = new Regex(StringTable.GetString(6460), (RegexOptions)ResourceReader.GetInt32(2360));
+                    regexCameraMSCd = new Regex(StringTable.GetString(6585), (RegexOptions)ResourceReader.GetInt32(2364));
+
+                    // FriendlyName deliberately survives across loop iterations. A name captured
+                    // from one entry is paired only with a later entry that matches the second
+                    // pattern, so the order of entries in registryPath matters.
+                    FriendlyName = string.Empty;
+                    table = new Hashtable();
+                    for (index = ResourceReader.GetInt32(2368); index < allPortableDevices.Length; index += ResourceReader.GetInt32(2440))
+                    {
+                        // Regex.Unescape throws on an unrecognised escape sequence. One malformed
+                        // entry therefore ends parsing of every remaining entry.
+                        str4 = Regex.Unescape(allPortableDevices[index]);
+                        if (registryAccessLevel != new decimal(ResourceReader.GetInt32(2372)))
+                        {
+                            matchLocalMassStorage = regexLocalMassStorage.Match(str4);
+                            if (matchLocalMassStorage.Success)
+                            {
+                                FriendlyName = str4.Substring(matchLocalMassStorage.Groups[ResourceReader.GetInt32(2376)].Index, matchLocalMassStorage.Groups[ResourceReader.GetInt32(2380)].Length);
+                            }
+                            if (FriendlyName.Length > ResourceReader.GetInt32(2384))
+                            {
+                                matchPortableMediaPlayer = regexPortableMediaPlayer.Match(str4);
+                                if (matchPortableMediaPlayer.Success)
+                                {
+                                    keyNameUnescaped = str4.Substring(matchPortableMediaPlayer.Groups[ResourceReader.GetInt32(2388)].Index, matchPortableMediaPlayer.Groups[ResourceReader.GetInt32(2392)].Length);
+                                    // The non-short-circuit & always evaluates both comparisons.
+                                    // When the condition holds, the pending name is dropped
+                                    // without being recorded.
+                                    if ((StringEqualityChecker.Invoke(keyNameUnescaped, StringTable.GetString(6737)) == ResourceReader.GetInt32(2396) ? 1 : 0) == ResourceReader.GetInt32(2400) & (StringEqualityChecker.Invoke(keyNameUnescaped, StringTable.GetString(6746)) == ResourceReader.GetInt32(2404) ? 1 : 0) == ResourceReader.GetInt32(2408))
+                                    {
+                                        FriendlyName = string.Empty;
+                                    }
+                                    else
+                                    {
+                                        // The first pairing for a key wins. Hashtable.Add throws
+                                        // on a duplicate key, and that would abort the whole parse
+                                        // through the catch below.
+                                        if (!table.ContainsKey(keyNameUnescaped))
+                                        {
+                                            table.Add(keyNameUnescaped, FriendlyName);
+                                        }
+                                        // Clearing the name after pairing means each captured name
+                                        // is used for at most one key. A stale name therefore
+                                        // cannot attach to an unrelated later entry.
+                                        FriendlyName = string.Empty;
+                                    }
+                                }
+                            }
+                        }
+                        else
+                        {
+                            if (str4.IndexOf(StringTable.GetString(6763), (StringComparison)ResourceReader.GetInt32(2412)) > ResourceReader.GetInt32(2416))
+                            {
+                                matchMTP = regexMTP.Match(str4);
+                                if (matchMTP.Success)
+                                {
+                                    // This prefix is the same string the first branch compares
+                                    // keys against. Keys built here therefore begin with it.
+                                    FriendlyName = string.Concat(StringTable.GetString(6746), str4.Substring(matchMTP.Groups[ResourceReader.GetInt32(2420)].Index, matchMTP.Groups[ResourceReader.GetInt32(2424)].Length));
+                                }
+                            }
+                            if (FriendlyName.Length > ResourceReader.GetInt32(2428))
+                            {
+                                matchCameraMSCd = regexCameraMSCd.Match(str4);
+                                if (matchCameraMSCd.Success)
+                                {
+                                    oneLevelHigher = str4.Substring(matchCameraMSCd.Groups[ResourceReader.GetInt32(2432)].Index, matchCameraMSCd.Groups[ResourceReader.GetInt32(2436)].Length);
+                                    if (!table.ContainsKey(FriendlyName))
+                                    {
+                                        table.Add(FriendlyName, oneLevelHigher);
+                                    }
+                                    FriendlyName = string.Empty;
+                                }
+                            }
+                        }
+                    }
+                    // Every table entry is checked against every cached device. A device can be
+                    // matched by more than one entry, and each match calls the setter again.
+                    IDictionaryEnumerator tableEnum = table.GetEnumerator();
+                    while (tableEnum.MoveNext())
+                    {
+                        entryInMyDictionary = (DictionaryEntry)tableEnum.Current;
+                        foreach (USBDevices.USBDeviceProperties listedDevice in USBDevices.cachedDevices)
+                        {
+                            device = listedDevice;
+                            if (registryAccessLevel != new decimal(ResourceReader.GetInt32(2444)))
+                            {
+                                // Each of the two identifier layouts is tried in turn, and only
+                                // one setter call is made per entry and device pair. The second
+                                // layout is tried only when the first is not found in the key.
+                                if (entryInMyDictionary.Key.ToString().IndexOf(string.Concat(Holder116.Invoke(device), StringTable.GetString(6866), Holder105.Invoke(device), StringTable.GetString(6869), MemoryArena.Invoke(device)), (StringComparison)ResourceReader.GetInt32(2472)) > ResourceReader.GetInt32(2476))
+                                {
+                                    InstanceHolder089.Invoke(device, Holder0582.Invoke(Holder0562.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2480) != 0)));
+                                }
+                                else
+                                {
+                                    if (entryInMyDictionary.Key.ToString().IndexOf(string.Concat(Holder1052.Invoke(device), StringTable.GetString(6866), InstanceHolder114.Invoke(device), StringTable.GetString(6866), DevicePropertyFiveReader.Invoke(device), StringTable.GetString(6869), MemoryArena.Invoke(device)), (StringComparison)ResourceReader.GetInt32(2516)) > ResourceReader.GetInt32(2520))
+                                    {
+                                        InstanceHolder089.Invoke(device, Holder0582.Invoke(Holder0562.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2524) != 0)));
+                                    }
+                                }
+                            }
+                            else if (Holder106.Invoke(device) != null)
+                            {
+                                deviceIdParts = Holder106.Invoke(device).Split(new char[] { (char)ResourceReader.GetInt32(2536) });
+                                // Only identifiers that split into the exact expected number of
+                                // parts are compared. Others go to the error log.
+                                if (deviceIdParts.Length == ResourceReader.GetInt32(2540))
+                                {
+                                    if (Holder0242.Invoke(entryInMyDictionary.Key.ToString(), string.Concat(deviceIdParts[ResourceReader.GetInt32(2552)], StringTable.GetString(6869), deviceIdParts[ResourceReader.GetInt32(2564)], StringTable.GetString(6869), deviceIdParts[ResourceReader.GetInt32(2576)])))
+                                    {
+                                        InstanceHolder089.Invoke(device, Holder0582.Invoke(Holder0562.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2580) != 0)));
+                                    }
+                                }
+                                else
+                                {
+                                    // This runs inside the loop over table entries. The same
+                                    // unexpected identifier is therefore logged once for every
+                                    // entry in the table.
+                                    RegexCache.Invoke(USBDevices.ErrorLog, string.Concat(StringTable.GetString(6872), Holder106.Invoke(device)));
+                                }
+                            }
+                        }
+                    }
+                }
+                catch (Exception exceptionError)
+                { ExceptionLogger.Log(exceptionError, new object[] { registryAccessLevel, registryPath, allPortableDevices, regexLocalMassStorage, regexPortableMediaPlayer, regexMTP, regexCameraMSCd, FriendlyName, table, index, str4, matchLocalMassStorage, matchPortableMediaPlayer, keyNameUnescaped, matchMTP, matchCameraMSCd, oneLevelHigher, entryInMyDictionary, device, deviceIdParts }); throw; }
+            }
+        }
+    }
+}
