@@ -111,6 +111,20 @@ namespace Singletons
 
 		}
 
+		public static void ShowError(string message, string caption, System.Windows.Forms.Control control)
+		{
+			try
+			{
+				System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				control.Focus();
+			}
+			catch (System.Exception exception)
+			{
+				ExceptionLogger.Report3(exception, message, caption, control);
+				throw;
+			}
+		}
+
 		public static void CopyListBoxItems(System.Windows.Forms.ListBox listBox)
 		{
 			object[] items = default;

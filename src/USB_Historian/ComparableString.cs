@@ -16,6 +16,7 @@ namespace USB_Historian
             }
         }
         public  string ComparableValue { get; private set; }
+        public int Length { get { return ComparableValue.Length; } }
         private string _value;
 
         public ComparableString(string value = null) { Value = value; }

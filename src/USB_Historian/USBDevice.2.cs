@@ -32,7 +32,7 @@ namespace USB_Historian
                 // Without this branch every cached device keeps its previous values.
                 if (usbEnum == null)
                 {
-                    Log.Debug(ErrorLog, string.Format(@"ControlSet{0:000}\Enum\USB Was Null!", controlSet));
+                    ErrorLog.Add(string.Format(@"ControlSet{0:000}\Enum\USB Was Null!", controlSet));
                     return;
                 }
 
@@ -52,7 +52,7 @@ namespace USB_Historian
                             if (data.Length != 2)
                                 continue;
                             // Exact, case-sensitive comparison.
-                            if (data[1] != usbDevice.SerialNumber)
+                            if (data[1] != usbDevice.SerialNo)
                                 continue;
 
                             // Names with more than one '&' are skipped.
@@ -60,12 +60,12 @@ namespace USB_Historian
                             if (ids.Length != 2)
                                 continue;
 
-                            usbDevice.VID = ids[0];
-                            usbDevice.PID = ids[1];
-                            usbDevice.USBEnumRegistryDate = devInstanceKey.Timestamp;
+                            usbDevice.Vid = ids[0];
+                            usbDevice.Pid = ids[1];
+                            usbDevice.VidPidDateTime = FormatTimestamp(devInstanceKey.Timestamp, true);
 
-                            vid = usbDevice.VID;
-                            pid = usbDevice.PID;
+                            vid = usbDevice.Vid;
+                            pid = usbDevice.Pid;
                             // Drops everything through the first '_', e.g. "VID_1234" becomes
                             // "1234"; a name without '_' is passed unchanged.
                             idx1 = vid.IndexOf('_');
@@ -75,9 +75,9 @@ namespace USB_Historian
                             if (idx2 >= 0)
                                 pid = pid.Substring(idx2 + 1);
 
-                            LookupVendorProduct(vid, pid, out manufacturer, out product);
-                            usbDevice.ManufacturerInformation = manufacturer;
-                            usbDevice.DeviceReadableName = product;
+                            UsbNames.GetNames(vid, pid, out manufacturer, out product);
+                            usbDevice.VidLookup = manufacturer;
+                            usbDevice.PidLookup = product;
                         }
                     }
                 }

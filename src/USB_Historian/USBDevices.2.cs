@@ -114,6 +114,8 @@ namespace USB_Historian
             private string fileName;
             private string userName;
             private DateTime mountPointDateTime;
+            private string driveLetter;
+            private string volumeGuid;
 
             #endregion Fields 
 
@@ -143,6 +145,18 @@ namespace USB_Historian
             {
                 get { return mountPointDateTime; }
                 set { mountPointDateTime = value; }
+            }
+
+            public string DriveLetter
+            {
+                get { return driveLetter; }
+                set { driveLetter = value; }
+            }
+
+            public string VolumeGuid
+            {
+                get { return volumeGuid; }
+                set { volumeGuid = value; }
             }
 
             #endregion Properties 

@@ -71,7 +71,7 @@ namespace USB_Historian
                     Version = HF.Get_Windows_Version(Product_Name, HF.Get_HKLM_Current_CurrentVersion());
 
                     Build = "";
-                    Int_Major_Build_Version = HF.Get_Windows_Build_Number(a_RegistryHive);
+                    Int_Major_Build_Version = GetCurrentControlSet(a_RegistryHive);
                     Key = a_RegistryHive.Root.OpenSubKey(string.Format(StringTable.GetString(5457), Int_Major_Build_Version));
                     // The build-specific key may be absent; Build then stays an empty string
                     // rather than null.
@@ -129,7 +129,7 @@ namespace USB_Historian
                 {
                     // Locals not yet reached are still null here; the bare throw keeps the
                     // original stack trace for the caller.
-                    HF.Write_to_ErrorLog(ex, SystemHive, SoftwareHive, SetUpAPILogs, UserHives, ByteArray, MemoryStream, a_RegistryHive, ByteArray2, MemoryStream2, RegHive2, c_UserAssistClass, UserHive, Key, Product_Name, Version, Build, Int_Major_Build_Version, Devices_Key, UC, User_RegHive, Log_Text, Log, Log_Stream, Log_Reader, Log_Content);
+                    ExceptionLogger.Log(ex, SystemHive, SoftwareHive, SetUpAPILogs, UserHives, ByteArray, MemoryStream, a_RegistryHive, ByteArray2, MemoryStream2, RegHive2, c_UserAssistClass, UserHive, Key, Product_Name, Version, Build, Int_Major_Build_Version, Devices_Key, UC, User_RegHive, Log_Text, Log, Log_Stream, Log_Reader, Log_Content);
                     throw;
                 } //catch (System.Exception ex)
 
@@ -154,7 +154,7 @@ namespace USB_Historian
                     DriveLetters_Key = RegHive2.Root.OpenSubKey(@"Microsoft\Windows Portable Devices\Devices");
                     if (DriveLetters_Key == null)
                     {
-                        ErrorLog.WriteLine(@"No Windows Portable Devices Key found. Drive Letter Mount Points will be inaccurate");
+                        ErrorLog.Add(@"No Windows Portable Devices Key found. Drive Letter Mount Points will be inaccurate");
                         return;
                     }
                     foreach (USBDeviceProperties Device_Item in cachedDevices)
@@ -165,7 +165,7 @@ namespace USB_Historian
                             RK_Sub = Sub_Key;
                             // A subkey without the value compares as an empty string, so it
                             // matches only a device whose friendly name is empty.
-                            if (RK_Sub.GetValue("Friendly Name", string.Empty).Equals(USBDevice.MyUDP_Device.FriendlyName))
+                            if (RK_Sub.GetValue("Friendly Name", string.Empty).Equals(USBDevice.FriendlyName))
                             {
                                 RK = RegHive2.Root.OpenSubKey(StringTable.GetString(6063));
                                 Name = (RK.GetValue("FriendlyName") as string);
@@ -182,7 +182,7 @@ namespace USB_Historian
                                 Mount_Point.VolumeGuid = RK_Sub.Name;
                                 // Nothing removes duplicates: each matching subkey adds its own
                                 // entry.
-                                USBDevice.MountPoint2s.Add(Mount_Point);
+                                USBDevice.MountPoint2.Add(Mount_Point);
                             }
                         } //foreach (RegistryKey Sub_Key in DriveLetters_Key.SubKeys)
                     } //foreach (USBDeviceProperties Device_Item in cachedDevices)
@@ -190,7 +190,7 @@ namespace USB_Historian
                 catch (System.Exception ex)
                 {
 
-                    HF.Write_to_ErrorLog(ex, RegHive2, Username, DriveLetters_Key, USBDevice, RK_Sub, RK, Name, NameSplit, DriveLetter, Mount_Point);
+                    ExceptionLogger.Log(ex, RegHive2, Username, DriveLetters_Key, USBDevice, RK_Sub, RK, Name, NameSplit, DriveLetter, Mount_Point);
                     throw;
                 } //catch (System.Exception ex)
             } // private static void ReadUsbKeys

@@ -37,7 +37,7 @@ namespace USB_Historian
                 // Without ProfileList the devices are left unchanged.
                 if (Key == null)
                 {
-                    ErrorLog(@"ProfileList Key was null after attempting to open it.");
+                    ErrorLog.Add(@"ProfileList Key was null after attempting to open it.");
                     return;
                 }
 
@@ -45,7 +45,7 @@ namespace USB_Historian
                 {
                     UserKey = subKey;
 
-                    UserName = Utility.CleanKeyName(UserKey.Name).Replace(StringTable.GetString(7226), string.Empty);
+                    UserName = USBDevices.RemoveHivePrefix(UserKey.Name).Replace(StringTable.GetString(7226), string.Empty);
 
                     // Only names that begin with this prefix, compared case-insensitively, are
                     // treated as device profiles.
@@ -89,7 +89,7 @@ namespace USB_Historian
                         foreach (var pNext in cachedDevices)
                         {
                             prop = pNext;
-                            regKey = prop.RegistrySerial;
+                            regKey = prop.SerialNo;
                             if (regKey == FileData)
                             {
                                 // long.Parse throws on an empty, non-numeric or overflowing Sid,
@@ -98,9 +98,9 @@ namespace USB_Historian
                                 // even when it throws.
                                 try
                                 {
-                                    prop.LastUsedDate = Utility.DateTimeOffSetConvertor(UserKey.Timestamp, true);
-                                    prop.LastLogin = LastLogin;
-                                    prop.UserSID = long.Parse(Sid).ToString(StringTable.GetString(7439));
+                                    prop.ReadyBoostDateTime = USBDevices.FormatTimestamp(UserKey.Timestamp, true);
+                                    prop.ReadyBoostVolumeName = LastLogin;
+                                    prop.ReadyBoostVolumeSerial = long.Parse(Sid).ToString(StringTable.GetString(7439));
                                 }
                                 catch (Exception)
                                 {//invalid file entry
@@ -126,7 +126,7 @@ namespace USB_Historian
 
                 if (Key == null)
                 {
-                    ErrorLog(@"USBSTORE subeky was null after attempting to open it.");
+                    ErrorLog.Add(@"USBSTORE subeky was null after attempting to open it.");
                     return;
                 }
 
@@ -139,11 +139,11 @@ namespace USB_Historian
                     foreach (var subKey in Key.SubKeys)
                     {
                         subKeys = subKey;
-                        strResult = Utility.CleanKeyName(subKey.Name).Replace(StringTable.GetString(7703), string.Empty);
+                        strResult = USBDevices.RemoveHivePrefix(subKey.Name).Replace(StringTable.GetString(7703), string.Empty);
 
                         if (strResult.IndexOf(StringTable.GetString(7790), StringComparison.OrdinalIgnoreCase) != -1)
                         {
-                            if (strResult.IndexOf(currentUSB.SerialNumber, StringComparison.OrdinalIgnoreCase) != -1)
+                            if (strResult.IndexOf(currentUSB.SerialNo, StringComparison.OrdinalIgnoreCase) != -1)
                             {
                                 serialNo = subKey.GetValue(@"FriendlyName") as string;
 
@@ -160,9 +160,9 @@ namespace USB_Historian
                                     // FriendlyName.
                                     if (strInfo.IndexOf(StringTable.GetString(7838), StringComparison.OrdinalIgnoreCase) > -1)
                                     {
-                                        currentUSB.Volume = strInfo.Substring(strInfo.IndexOf(StringTable.GetString(7838), StringComparison.OrdinalIgnoreCase));
-                                        currentUSB.Volume = currentUSB.Volume.Replace(StringTable.GetString(7838), string.Empty);
-                                        currentUSB.Volume = currentUSB.Volume.Replace(StringTable.GetString(7841), string.Empty);
+                                        currentUSB.VolumeName = strInfo.Substring(strInfo.IndexOf(StringTable.GetString(7838), StringComparison.OrdinalIgnoreCase));
+                                        currentUSB.VolumeName = currentUSB.VolumeName.Replace(StringTable.GetString(7838), string.Empty);
+                                        currentUSB.VolumeName = currentUSB.VolumeName.Replace(StringTable.GetString(7841), string.Empty);
                                         currentUSB.FriendlyName = strInfo.Substring(0, strInfo.IndexOf(StringTable.GetString(7838), StringComparison.OrdinalIgnoreCase));
                                     }
                                     else
@@ -202,34 +202,34 @@ namespace USB_Historian
                     {
                         currentUSB = device;
 
-                        if (currentUSB.RegistrySerial != null)
+                        if (currentUSB.SerialNo != null)
                         {
                             foreach (var subKey in Key.SubKeys)
                             {
                                 subKeys = subKey;
                                 // The control-set prefix is removed so that only the child part of
                                 // the name is searched.
-                                result = Utility.CleanKeyName(subKey.Name).Replace("ControlSet00" + ControlSetNumber + StringTable.GetString(7992), string.Empty);
+                                result = USBDevices.RemoveHivePrefix(subKey.Name).Replace("ControlSet00" + ControlSetNumber + StringTable.GetString(7992), string.Empty);
 
                                 // An empty RegistrySerial would match every name, because IndexOf
                                 // of an empty string returns 0.
-                                if (currentUSB.RegistrySerial.Length > 0)
+                                if (currentUSB.SerialNo.Length > 0)
                                 {
                                     // RegistrySerial is tried first, and SerialNumber is used only
                                     // when RegistrySerial is not found in this name. Each matching
                                     // subkey overwrites the earlier value, so the last match in
                                     // enumeration order wins.
-                                    if (result.IndexOf(currentUSB.RegistrySerial, StringComparison.OrdinalIgnoreCase) > -1)
+                                    if (result.IndexOf(currentUSB.SerialNo, StringComparison.OrdinalIgnoreCase) > -1)
                                     {
                                         // The subkey's last-write timestamp stands in as the
                                         // connection time.
-                                        currentUSB.FirstConnection = Utility.DateTimeOffSetConvertor(subKey.Timestamp, true);
+                                        currentUSB.DeviceClassesDateTime53f56307b6bf11d094f200a0c91efb8b = USBDevices.FormatTimestamp(subKey.Timestamp, true);
                                     }
-                                    else if (currentUSB.SerialNumber != null)
+                                    else if (currentUSB.SerialNo != null)
                                     {
-                                        if (result.IndexOf(currentUSB.SerialNumber, StringComparison.OrdinalIgnoreCase) > -1)
+                                        if (result.IndexOf(currentUSB.SerialNo, StringComparison.OrdinalIgnoreCase) > -1)
                                         {
-                                            currentUSB.FirstConnection = Utility.DateTimeOffSetConvertor(subKey.Timestamp, true);
+                                            currentUSB.DeviceClassesDateTime53f56307b6bf11d094f200a0c91efb8b = USBDevices.FormatTimestamp(subKey.Timestamp, true);
                                         }
                                     }
                                 }
@@ -248,22 +248,22 @@ namespace USB_Historian
                     {
                         volumeUSB = device;
 
-                        if (volumeUSB.RegistrySerial != null)
+                        if (volumeUSB.SerialNo != null)
                         {
                             foreach (var subKey in Key.SubKeys)
                             {
                                 volumeKeys = subKey;
-                                volumeResult = Utility.CleanKeyName(subKey.Name).Replace("ControlSet00" + ControlSetNumber + StringTable.GetString(8240), string.Empty);
+                                volumeResult = USBDevices.RemoveHivePrefix(subKey.Name).Replace("ControlSet00" + ControlSetNumber + StringTable.GetString(8240), string.Empty);
 
-                                if (volumeUSB.RegistrySerial.Length > 0)
+                                if (volumeUSB.SerialNo.Length > 0)
                                 {
-                                    if (volumeResult.IndexOf(volumeUSB.RegistrySerial, StringComparison.OrdinalIgnoreCase) > -1)
+                                    if (volumeResult.IndexOf(volumeUSB.SerialNo, StringComparison.OrdinalIgnoreCase) > -1)
                                     {
-                                        volumeUSB.LastConnection = Utility.DateTimeOffSetConvertor(subKey.Timestamp, true);
+                                        volumeUSB.DeviceClassesDateTime10497b1bba5144e58318a65c837b6661 = USBDevices.FormatTimestamp(subKey.Timestamp, true);
                                     }
-                                    else if (volumeResult.IndexOf(volumeUSB.SerialNumber, StringComparison.OrdinalIgnoreCase) > -1)
+                                    else if (volumeResult.IndexOf(volumeUSB.SerialNo, StringComparison.OrdinalIgnoreCase) > -1)
                                     {
-                                        volumeUSB.LastConnection = Utility.DateTimeOffSetConvertor(subKey.Timestamp, true);
+                                        volumeUSB.DeviceClassesDateTime10497b1bba5144e58318a65c837b6661 = USBDevices.FormatTimestamp(subKey.Timestamp, true);
                                     }
                                 }
                             }

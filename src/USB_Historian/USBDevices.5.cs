@@ -40,7 +40,7 @@ namespace USB_Historian
 					// A missing key leaves every device unchanged.
 					if (key == null)
 					{
-						ErrorLog.Log(StringTable.GetString(8394));
+						ErrorLog.Add(StringTable.GetString(8394));
 						return;
 					}
 					foreach (USBDeviceProperties itm in cachedDevices)
@@ -50,14 +50,14 @@ namespace USB_Historian
 						for (int index = 0; index < valueNames.Length; index++)
 						{
 							value = valueNames[index];
-							if (property.ParentIdPrefix != null)
+							if (property.ParentPrefixId != null)
 							{
 								if (value.StartsWith(StringTable.GetString(8513)))
 								{
 									// A value that is not binary gives GetString a null, which
 									// throws and ends the whole scan through the catch below.
 									driveData = Encoding.Unicode.GetString(key.GetValue(value) as byte[]);
-									if (driveData.Contains(property.ParentIdPrefix))
+									if (driveData.Contains(property.ParentPrefixId))
 									{
 										// The letter is a fixed-length slice after the prefix, so
 										// a shorter name throws.
@@ -67,7 +67,7 @@ namespace USB_Historian
 								else
 								{
 									volumeData = Encoding.Unicode.GetString(key.GetValue(value) as byte[]);
-									if (volumeData.Contains(property.ParentIdPrefix))
+									if (volumeData.Contains(property.ParentPrefixId))
 									{
 										volumeStart = value.IndexOf(StringTable.GetString(8538), (StringComparison)ResourceReader.GetInt32(2864));
 										if (volumeStart > ResourceReader.GetInt32(2868))
@@ -76,7 +76,7 @@ namespace USB_Historian
 											// before the end. For example, a 40-character name
 											// with a 5-character marker at index 10 and a count of
 											// 1 gives 24 characters from index 15.
-											property.VolumeGuid = value.Substring(volumeStart + StringTable.GetString(8538).Length,
+											property.Guid = value.Substring(volumeStart + StringTable.GetString(8538).Length,
 												value.Length - (volumeStart + StringTable.GetString(8538).Length) - ResourceReader.GetInt32(2872));
 											property.MountPoint = volumeData.Substring(ResourceReader.GetInt32(2876));
 										}
@@ -85,12 +85,12 @@ namespace USB_Historian
 									// Both checks run, and the name match wins when both hit.
 									decodedName = new string(ForensicLib.Text.Encoding.Convert(StringToCharBytes(value),
 										(ForensicLib.Text.EncodingType)ResourceReader.GetInt32(2880)));
-									if (decodedName.IndexOf(property.ParentIdPrefix, (StringComparison)ResourceReader.GetInt32(2884)) > ResourceReader.GetInt32(2888))
+									if (decodedName.IndexOf(property.ParentPrefixId, (StringComparison)ResourceReader.GetInt32(2884)) > ResourceReader.GetInt32(2888))
 									{
 										nameStart = value.IndexOf(StringTable.GetString(8538), (StringComparison)ResourceReader.GetInt32(2892));
 										if (nameStart > ResourceReader.GetInt32(2896))
 										{
-											property.VolumeGuid = value.Substring(nameStart + StringTable.GetString(8538).Length,
+											property.Guid = value.Substring(nameStart + StringTable.GetString(8538).Length,
 												value.Length - (nameStart + StringTable.GetString(8538).Length) - ResourceReader.GetInt32(2900));
 											property.MountPoint = decodedName.Substring(ResourceReader.GetInt32(2904));
 										}
@@ -107,9 +107,9 @@ namespace USB_Historian
 									StringTable.GetString(6866),
 									property.Product,
 									StringTable.GetString(6866),
-									property.Revision,
+									property.Version,
 									StringTable.GetString(5140),
-									property.SerialNumber
+									property.SerialNo
 								});
 								rawData = Encoding.Unicode.GetString(key.GetValue(value) as byte[]);
 								if (driveIndex > ResourceReader.GetInt32(2948))
@@ -129,16 +129,16 @@ namespace USB_Historian
 									StringTable.GetString(6866),
 									property.Product,
 									StringTable.GetString(6866),
-									property.Revision,
+									property.Version,
 									StringTable.GetString(5140),
-									property.SerialNumber
+									property.SerialNo
 								});
 								if (decodedData.IndexOf(device, (StringComparison)ResourceReader.GetInt32(3004)) > ResourceReader.GetInt32(3008))
 								{
 									dataStart = value.IndexOf(StringTable.GetString(8538), (StringComparison)ResourceReader.GetInt32(3012));
 									if (dataStart > ResourceReader.GetInt32(3016))
 									{
-										property.VolumeGuid = value.Substring(dataStart + StringTable.GetString(8538).Length,
+										property.Guid = value.Substring(dataStart + StringTable.GetString(8538).Length,
 											value.Length - (dataStart + StringTable.GetString(8538).Length) - ResourceReader.GetInt32(3020));
 										property.MountPoint = decodedData.Substring(ResourceReader.GetInt32(3024));
 									}

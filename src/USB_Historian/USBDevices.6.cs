@@ -76,12 +76,12 @@ namespace USB_Historian
                                 if (foundPlus < ResourceReader.GetInt32(3140))
                                 {
                                     CurD.Product = NameOfD.Substring(found001 + ResourceReader.GetInt32(3144));
-                                    CurD.Revision = StringTable.GetString(8745);
+                                    CurD.Version = StringTable.GetString(8745);
                                 }
                                 else
                                 {
                                     CurD.Product = NameOfD.Substring(found001 + ResourceReader.GetInt32(3148), foundPlus - found001 - ResourceReader.GetInt32(3152));
-                                    CurD.Revision = NameOfD.Substring(foundPlus + ResourceReader.GetInt32(3156));
+                                    CurD.Version = NameOfD.Substring(foundPlus + ResourceReader.GetInt32(3156));
                                 }
                             }
                         }
@@ -95,7 +95,7 @@ namespace USB_Historian
                         idSeparator[ResourceReader.GetInt32(3164)] = (char)ResourceReader.GetInt32(3168);
                         SplitIdOfD = UIdOfD.Split(idSeparator);
 
-                        CurD.LastWritten = Holder0582.Invoke(KeysInUSBSTOR.Timestamp, ResourceReader.GetInt32(3172) != 0);
+                        CurD.UsbStorDateTime = Holder0582.Invoke(KeysInUSBSTOR.Timestamp, ResourceReader.GetInt32(3172) != 0);
 
                         // SerialNumber is set only when the split reaches the threshold. An exact
                         // count takes a single segment, and any larger count keeps the whole
@@ -104,11 +104,11 @@ namespace USB_Historian
                         {
                             if (SplitIdOfD.Length == ResourceReader.GetInt32(3180))
                             {
-                                CurD.SerialNumber = SplitIdOfD[ResourceReader.GetInt32(3184)];
+                                CurD.SerialNo = SplitIdOfD[ResourceReader.GetInt32(3184)];
                             }
                             else
                             {
-                                CurD.SerialNumber = IdOfD;
+                                CurD.SerialNo = IdOfD;
                             }
                         }
 
@@ -118,7 +118,7 @@ namespace USB_Historian
                         string REGFILE_OS_Info = KeysInUSBSTOR.GetValue(StringTable.GetString(8754)) as string;
                         if(REGFILE_OS_Info != null)
                         {
-                            CurD.ParentIdPrefix = REGFILE_OS_Info;
+                            CurD.ParentPrefixId = REGFILE_OS_Info;
                         }
 
                         // Runs after every field is filled, so the match check sees the complete
@@ -130,7 +130,7 @@ namespace USB_Historian
                         }
                         else
                         {
-                            USBDevices.ErrorLog.Add(StringTable.GetString(8783) + CurD.SerialNumber);
+                            USBDevices.ErrorLog.Add(StringTable.GetString(8783) + CurD.SerialNo);
                         }
                     }
                 }

@@ -80,7 +80,7 @@ namespace USB_Historian
                                 // last one gets the timestamps.
                                 foreach (USBDevices.USBDeviceProperties device in USBDevices.cachedDevices)
                                 {
-                                    if (device.DeviceSerialNumber == DeviceSerialNumber &&
+                                    if (device.SerialNo == DeviceSerialNumber &&
                                         device.DriveLetter == DriveLetter &&
                                         device.DriveTypeID == DriveTypeID &&
                                         device.CurrentControlSet == EsentTimestamp)
@@ -112,7 +112,7 @@ namespace USB_Historian
                                                         // DriveLetterAssignment unchanged.
                                                         byte[] sidBinary = USBDevices.StringToCharBytes(DeviceParameters);
                                                         long sidlenth = BitConverter.ToInt64(sidBinary, 0);
-                                                        matchingDevice.DriveLetterAssignment = USBDevices.FormatTimestamp(DateTime.FromFileTime(sidlenth), true);
+                                                        matchingDevice.UsbStorDateTime64 = USBDevices.FormatTimestamp(DateTime.FromFileTime(sidlenth), true);
                                                     }
                                                     catch (Exception) { }
 
@@ -129,7 +129,7 @@ namespace USB_Historian
                                                             {
                                                                 byte[] childBinary = USBDevices.StringToCharBytes(ChildParameters);
                                                                 long childValue = BitConverter.ToInt64(childBinary, 0);
-                                                                matchingDevice.LinkedUserAccount = USBDevices.FormatTimestamp(DateTime.FromFileTime(childValue), true);
+                                                                matchingDevice.UsbStorDateTime65 = USBDevices.FormatTimestamp(DateTime.FromFileTime(childValue), true);
                                                             }
                                                             catch (Exception) { }
                                                         }

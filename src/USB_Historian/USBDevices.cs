@@ -9,6 +9,7 @@ namespace USB_Historian
     using System.Drawing;
     using System.Runtime.CompilerServices;
     using System.Text;
+    using Encoding = System.Text.Encoding;
     using System.Windows.Forms;
     using DiscUtils.Registry;
 
@@ -49,6 +50,9 @@ namespace USB_Historian
             private string extraText5;
             private string extraText6;
             private string extraText7;
+            private string deviceType;
+            private string driveTypeID;
+            private string currentControlSet;
 
             public USBDeviceProperties()
             {
@@ -102,6 +106,9 @@ namespace USB_Historian
             public string Vendor { get { return vendor; } set { vendor = value; } }
             public string Product { get { return product; } set { product = value; } }
             public string Version { get { return version; } set { version = value; } }
+            public string DeviceType { get { return deviceType; } set { deviceType = value; } }
+            public string DriveTypeID { get { return driveTypeID; } set { driveTypeID = value; } }
+            public string CurrentControlSet { get { return currentControlSet; } set { currentControlSet = value; } }
         }
 
         /// <summary>
@@ -114,7 +121,7 @@ namespace USB_Historian
 
         public static int GetDefaultControlSet(RegistryHive systemHive)
         {
-            return ReadControlSetValue(systemHive, "RDefaultControlSetootKey");
+            return ReadControlSetValue(systemHive, "DefaultControlSet");
         }
 
         public static int GetFailedControlSet(RegistryHive systemHive)
@@ -157,6 +164,22 @@ namespace USB_Historian
                 }
             }
             return true;
+        }
+
+        public static FormattedDateTime FormatTimestamp(DateTime timestamp, bool localTime)
+        {
+            return new FormattedDateTime(localTime ? timestamp.ToLocalTime() : timestamp);
+        }
+
+        public static string ConvertPortableObject(string name)
+        {
+            StringBuilder printable = new StringBuilder(name.Length);
+            foreach (char c in name)
+            {
+                if (!char.IsControl(c))
+                    printable.Append(c);
+            }
+            return printable.ToString();
         }
 
         public static string ByteArrayToString(byte[] bytes, EncodingType encodingType)

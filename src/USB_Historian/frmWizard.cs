@@ -11,8 +11,6 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 
-using Kjs.AppLife.Update.Controller;
-
 using Ookii.Dialogs;
 
 using Singletons;
@@ -183,7 +181,7 @@ namespace USB_Historian
                     return;
                 }
 
-                this.Wizard.SelectedPage = (this.SystemInfo.ApplyLegacy(v.DriveRoot) ? this.wizardPage2 : this.wizardPage3);
+                this.Wizard.SelectedPage = (this.SystemInfo.AutoDetect(v.DriveRoot) ? this.wizardPage2 : this.wizardPage3);
             }
             catch (Exception ex)
             {
@@ -318,7 +316,7 @@ namespace USB_Historian
             try
             {
                 // With no volume selected, this returns without choosing a page. Otherwise
-                // ApplyLegacy decides the next page: true goes straight to the file list page and
+                // AutoDetect decides the next page: true goes straight to the file list page and
                 // false to the folder page.
                 v = cb_Volumes.SelectedItem as DrivePath;
                 if (v == null)
@@ -326,7 +324,7 @@ namespace USB_Historian
                     return;
                 }
 
-                this.Wizard.SelectedPage = (this.SystemInfo.ApplyLegacy(v.DriveRoot) ? this.wizardPage2 : this.wizardPage3);
+                this.Wizard.SelectedPage = (this.SystemInfo.AutoDetect(v.DriveRoot) ? this.wizardPage2 : this.wizardPage3);
             }
             catch (Exception ex)
             {
@@ -369,8 +367,8 @@ namespace USB_Historian
             try
             {
                 // The folder boxes are refilled from SystemInfo each time this page is shown.
-                txt_AllUsersAppdata.Text = SystemInfo.AllUsersAppDataDirectory;
-                txt_AppData.Text = SystemInfo.LocalAppDataDirectory;
+                txt_AllUsersAppdata.Text = SystemInfo.WindowsPath;
+                txt_AppData.Text = SystemInfo.UsersPath;
             }
             catch (Exception ex)
             {
@@ -385,7 +383,7 @@ namespace USB_Historian
             {
                 // Both folder boxes are handed to SystemInfo, then the wizard jumps to the file
                 // list page, which fills its controls from SystemInfo when shown.
-                this.SystemInfo.LoadFromDirectories(txt_AllUsersAppdata.Text, txt_AppData.Text);
+                this.SystemInfo.AutoDetect(txt_AllUsersAppdata.Text, txt_AppData.Text);
                 this.Wizard.SelectedPage = this.wizardPage2;
             }
             catch (Exception ex)

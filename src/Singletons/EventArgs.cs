@@ -1,0 +1,10 @@
+namespace Singletons
+{
+	internal class ErrorDetailsEventArgs : System.EventArgs
+	{
+	}
+
+	internal class OperationCompletedEventArgs : System.EventArgs
+	{
+	}
+}
