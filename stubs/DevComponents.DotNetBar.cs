@@ -53,16 +53,6 @@ namespace DevComponents.DotNetBar
 
     public class WizardPageChangeEventArgs : EventArgs
     {
-        public WizardPageChangeEventArgs(WizardPage oldPage, WizardPage newPage, eWizardPageChangeSource pageChangeSource)
-        {
-            OldPage = oldPage;
-            NewPage = newPage;
-            PageChangeSource = pageChangeSource;
-        }
-
-        public WizardPage OldPage { get; private set; }
-        public WizardPage NewPage { get; private set; }
-        public eWizardPageChangeSource PageChangeSource { get; private set; }
     }
 
     public class WizardCancelPageChangeEventArgs : CancelEventArgs
@@ -232,7 +222,7 @@ namespace DevComponents.DotNetBar
             backButton.Enabled = index > 0;
             nextButton.Enabled = index < wizardPages.Count - 1;
             if (WizardPageChanged != null)
-                WizardPageChanged(this, new WizardPageChangeEventArgs(e.OldPage, page, e.PageChangeSource));
+                WizardPageChanged(this, new WizardPageChangeEventArgs());
         }
     }
 }

@@ -27,6 +27,26 @@ namespace USB_Historian.Tests
         }
 
         [Fact]
+        public void RunReadsEveryHiveThenStopsAtTheHiddenStringTable()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "alice"));
+            string system = Path.Combine(folder, "system"), software = Path.Combine(folder, "software"), user = Path.Combine(folder, "alice", "NTUSER.DAT");
+            File.WriteAllBytes(system, HiveBuilder.Build(new HiveKey("ROOT", new HiveKey("Select"))));
+            File.WriteAllBytes(software, HiveBuilder.Build(new HiveKey("ROOT", new HiveKey("Microsoft", new HiveKey("Windows NT", new HiveKey("CurrentVersion"))))));
+            File.WriteAllBytes(user, HiveBuilder.Build(new HiveKey("ROOT")));
+            try
+            {
+                NotSupportedException e = Assert.Throws<NotSupportedException>(() => USBDevices.USBDevice.Run(system, software, new string[0], new[] { user }));
+                Assert.Contains("hidden string table", e.Message);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void RemoveHivePrefixTakesEachBranch()
         {
             Assert.Equal(@"{53f56307-b6bf-11d0-94f2-00a0c91efb8b}", USBDevices.RemoveHivePrefix(@"ControlSet001\Control\DeviceClasses\{53f56307-b6bf-11d0-94f2-00a0c91efb8b}"));
