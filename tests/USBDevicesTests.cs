@@ -53,7 +53,7 @@ namespace USB_Historian.Tests
             Assert.Equal(string.Empty, USBDevices.RemoveHivePrefix(@"ControlSet001\Control\{"));
             Assert.Equal(@"Microsoft\Windows NT", USBDevices.RemoveHivePrefix(@"Microsoft\Windows NT"));
             Assert.Equal(string.Empty, USBDevices.RemoveHivePrefix(@"HKEY_LOCAL_MACHINE\"));
-            Assert.Equal(@"SOFTWARE", USBDevices.RemoveHivePrefix(@"HKEY_LOCAL_MACHINE\\SOFTWARE"));
+            Assert.Equal(@"SOFTWARE", USBDevices.RemoveHivePrefix(@"HKEY_LOCAL_MACHINE\SOFTWARE"));
         }
 
         [Fact]

@@ -252,8 +252,7 @@ namespace USB_Historian
                 return name;
             if (name.Length == @"HKEY_LOCAL_MACHINE\".Length)
                 return name.Substring(index + @"HKEY_LOCAL_MACHINE\".Length);
-            // This skips the prefix and one further character.
-            return name.Substring(index + @"HKEY_LOCAL_MACHINE\".Length + 1);
+            return name.Substring(index + @"HKEY_LOCAL_MACHINE\".Length);
         }
     }
 }
