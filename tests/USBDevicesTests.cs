@@ -57,9 +57,9 @@ namespace USB_Historian.Tests
         }
 
         [Fact]
-        public void ReplaceNullsDropsEscapedNullsAndTurnsNullIntoEmpty()
+        public void ReplaceNullsDropsNulCharactersAndTurnsNullIntoEmpty()
         {
-            Assert.Equal("USBSTOR", USBDevices.ReplaceNulls(@"USB\00STOR\00"));
+            Assert.Equal("USBSTOR", USBDevices.ReplaceNulls("USB\0STOR\0"));
             Assert.Equal(string.Empty, USBDevices.ReplaceNulls(null));
         }
 

@@ -76,6 +76,14 @@ namespace USB_Historian
 
 			result = true;
 
+			if (windowsPath_ == null)
+			{
+				SoftwareRegistryHiveFilename = null;
+				SystemRegistryHiveFilename = null;
+				UserRegistryHives.Clear();
+				return false;
+			}
+
 			dir = Path.Combine(windowsPath_, @"system32\config");
 
 			// The field takes the candidate path and is reset to null if the file is absent, so a
@@ -118,6 +126,8 @@ namespace USB_Historian
 		public bool FindSetupApiLogs()
 		{
 			SetupApiLogs.Clear();
+			if (windowsPath_ == null)
+				return false;
 			SetupApiLogs.AddRange(FileHelper.EnumerateFiles(windowsPath_, SetupApiLogFileNameFilter, SearchOption.TopDirectoryOnly));
 			SetupApiLogs.AddRange(FileHelper.EnumerateFiles(Path.Combine(windowsPath_, @"System32\Logfiles"), SetupApiLogFileNameFilter, SearchOption.TopDirectoryOnly));
 

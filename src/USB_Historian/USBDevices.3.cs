@@ -90,7 +90,7 @@ namespace USB_Historian
                         LoadDeviceProperties(a_RegistryHive, Int_Major_Build_Version);
                         CollectDeviceProperties(a_RegistryHive);
                         UpdateUsbDeviceNames(a_RegistryHive, Int_Major_Build_Version);
-                        MatchUsbDeviceNames(RegHive2);
+                        MatchUsbDeviceNames(a_RegistryHive);
                         LoadUsbDevices(RegHive2);
                     } //if (Devices_Key != null)
 

@@ -70,12 +70,13 @@ namespace USB_Historian
 
                             // A separator at index 0 means the text after the marker holds only
                             // the SID, with no login part. Otherwise the text before the last
-                            // separator becomes LastLogin and the text after it becomes Sid.
+                            // separator becomes LastLogin and the text after it becomes Sid; with
+                            // no separator both stay empty.
                             if (tempInt == 0)
                             {
                                 Sid = DateData.Substring(1, DateData.Length - 1);
                             }
-                            else
+                            else if (tempInt > 0)
                             {//multi
                                 LastLogin = DateData.Substring(0, tempInt);
                                 Sid = DateData.Substring(tempInt + 1, DateData.Length - (tempInt + 1));
@@ -122,7 +123,7 @@ namespace USB_Historian
                 RegistryKey subKeys = null;
                 string strResult = null, serialNo = null, strInfo = null;
 
-                Key = CurrentHive.Root.OpenSubKey(@"ControlSet00*\Enum\USBSTOR");
+                Key = CurrentHive.Root.OpenSubKey("ControlSet00" + GetCurrentControlSet(CurrentHive) + @"\Enum\USBSTOR");
 
                 if (Key == null)
                 {

@@ -100,7 +100,8 @@ namespace USB_Historian
                                             RegistryKey ComponentInformation = (subkey.OpenSubKey("LogConf"));
                                             if (ComponentInformation != null)
                                             {
-                                                string DeviceParameters = System.Text.ASCIIEncoding.ASCII.GetString(ComponentInformation.GetValue("Capabilities") as byte[]);
+                                                byte[] DeviceData = ComponentInformation.GetValue("Capabilities") as byte[];
+                                                string DeviceParameters = DeviceData != null ? System.Text.ASCIIEncoding.ASCII.GetString(DeviceData) : null;
                                                 if (DeviceParameters != null)
                                                 {
                                                     try

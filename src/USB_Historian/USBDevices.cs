@@ -209,9 +209,8 @@ namespace USB_Historian
         {
             if (data == null)
                 return String.Empty;
-            // The verbatim literal is the three characters backslash, zero, zero, not a NUL
-            // character. A null input yields an empty string.
-            return data.Replace(@"\00", String.Empty);
+            // A null input yields an empty string.
+            return data.Replace("\0", String.Empty);
         }
 
         private static string BytesToCharString(byte[] bytes)
