@@ -7,7 +7,7 @@ namespace Singletons
 		public DrivePath(System.IO.DriveInfo drive, string label)
 		{
 			// Stored resolved and normalized so Equals compares roots in one form.
-			DriveRoot = Holder079.Normalize(DriveNameResolver.Resolve(drive));
+			DriveRoot = FullPath.Normalize(DriveNameResolver.Resolve(drive));
 			Label = label;
 		}
 		public override string ToString()
@@ -31,7 +31,7 @@ namespace Singletons
 				if (other != null)
 				{
 					// Equality depends only on the normalized roots; labels are ignored.
-					return Holder0242.AreEqual(DriveRoot, other.DriveRoot);
+					return StringEquality.AreEqual(DriveRoot, other.DriveRoot);
 				}
 				return ResourceReader.GetInt32(3572) != 0;
 			}

@@ -9,16 +9,6 @@ namespace Singletons
 				System.Console.Error.WriteLine("  " + (value ?? "(null)"));
 		}
 
-		public static void Report2(System.Exception exception, object first, object second)
-		{
-			Log(exception, first, second);
-		}
-
-		public static void Report3(System.Exception exception, object first, object second, object third)
-		{
-			Log(exception, first, second, third);
-		}
-
 		public static void Error(System.Exception exception, params object[] context)
 		{
 			Log(exception, context);

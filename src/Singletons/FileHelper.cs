@@ -14,20 +14,20 @@ namespace Singletons
 			{
 				if (path is not null)
 				{
-					int length = InstanceHolder022.Invoke(path = InstanceHolder028.Invoke(path, new char[ResourceReader.GetInt32(4044)]));
+					int length = StringLength.Invoke(path = StringTrim.Invoke(path, new char[ResourceReader.GetInt32(4044)]));
 					if (length > ResourceReader.GetInt32(4048))
 					{
-						last = InstanceHolder092.Invoke(path, InstanceHolder022.Invoke(path) - ResourceReader.GetInt32(4052));
+						last = StringCharAt.Invoke(path, StringLength.Invoke(path) - ResourceReader.GetInt32(4052));
 						if (last != System.IO.Path.DirectorySeparatorChar &&
 						last != System.IO.Path.AltDirectorySeparatorChar)
-							path = Holder147.Call(path, System.IO.Path.DirectorySeparatorChar);
+							path = StringAppendChar.Call(path, System.IO.Path.DirectorySeparatorChar);
 					}
 				}
 				return path;
 			}
 			catch (System.Exception exception)
 			{
-				ExceptionLogger.Report2(exception, path, last);
+				ExceptionLogger.Log(exception, path, last);
 				throw;
 			}
 		}
@@ -38,14 +38,14 @@ namespace Singletons
 		/// </summary>
 		public static System.Collections.Generic.IEnumerable<string> EnumerateFiles(string directory, string filter, System.IO.SearchOption scope = System.IO.SearchOption.AllDirectories)
 		{
-			if (!InstanceHolder011.Call(directory))
+			if (!DirectoryExists.Call(directory))
 				yield break;
 
 			System.IO.FileInfo[] files;
 			try
 			{
-				System.IO.DirectoryInfo folder = InstanceHolder112.Call(directory);
-				files = Holder111.Call(folder, filter, scope);
+				System.IO.DirectoryInfo folder = DirectoryOpen.Call(directory);
+				files = DirectoryFiles.Call(folder, filter, scope);
 			}
 			catch
 			{
@@ -55,7 +55,7 @@ namespace Singletons
 			// The yield sits outside the try because C# does not allow yield return inside a try
 			// that has a catch.
 			foreach (System.IO.FileInfo file in files)
-				yield return Holder079.Invoke(file);
+				yield return FullPath.Invoke(file);
 		}
 
 		public static string PickFile(string path = null)
@@ -69,7 +69,7 @@ namespace Singletons
 			}
 			catch (System.Exception exception)
 			{
-				ExceptionLogger.Report2(exception, path, files);
+				ExceptionLogger.Log(exception, path, files);
 				throw;
 			}
 
@@ -80,7 +80,7 @@ namespace Singletons
 			System.Windows.Forms.OpenFileDialog dialog = default;
 			try
 			{
-				dialog = DispatchTable.Call();
+				dialog = OpenFileDialogFactory.Call();
 				string[] result;
 				try
 				{
@@ -89,23 +89,23 @@ namespace Singletons
 					if (path == null)
 						directory = string.Empty;
 					else
-						directory = YieldQueue.Call(path, StringTable.GetString(11551));
-					InstanceHolder140.Invoke(dialog, YieldQueue.Call(directory, StringTable.GetString(11554)));
-					InstanceHolder130.Invoke(dialog, multiselect);
-					result = (int)InstanceHolder049.Invoke(dialog) == ResourceReader.GetInt32(4072) ? InstanceHolder020.Invoke(dialog) : null;
+						directory = StringConcat.Call(path, StringTable.GetString(11551));
+					DialogFilter.Invoke(dialog, StringConcat.Call(directory, StringTable.GetString(11554)));
+					DialogMultiselect.Invoke(dialog, multiselect);
+					result = (int)DialogShow.Invoke(dialog) == ResourceReader.GetInt32(4072) ? DialogFileNames.Invoke(dialog) : null;
 				}
 				finally
 				{
-					// This runs on every exit, so the dialog reaches Holder0442 even when showing
+					// This runs on every exit, so the dialog reaches DialogDispose even when showing
 					// it throws.
 					if (dialog is not null)
-						Holder0442.Invoke(dialog);
+						DialogDispose.Invoke(dialog);
 				}
 				return result;
 			}
 			catch (System.Exception exception)
 			{
-				ExceptionLogger.Report3(exception, path, multiselect, dialog);
+				ExceptionLogger.Log(exception, path, multiselect, dialog);
 				throw;
 			}
 
@@ -120,7 +120,7 @@ namespace Singletons
 			}
 			catch (System.Exception exception)
 			{
-				ExceptionLogger.Report3(exception, message, caption, control);
+				ExceptionLogger.Log(exception, message, caption, control);
 				throw;
 			}
 		}
@@ -132,22 +132,22 @@ namespace Singletons
 			try
 			{
 				// An empty list returns before any array is allocated.
-				if (TransformCache.Invoke(Holder032.Invoke(listBox)) == 0)
+				if (SelectedItemsCount.Invoke(ListBoxSelectedItems.Invoke(listBox)) == 0)
 					return;
-				items = new object[TransformCache.Invoke(Holder032.Invoke(listBox))];
-				Holder042.Invoke(Holder032.Invoke(listBox), items, ResourceReader.GetInt32(4076));
+				items = new object[SelectedItemsCount.Invoke(ListBoxSelectedItems.Invoke(listBox))];
+				SelectedItemsCopyTo.Invoke(ListBoxSelectedItems.Invoke(listBox), items, ResourceReader.GetInt32(4076));
 				object[] array = items;
 				for (int index = ResourceReader.GetInt32(4080);
 				     index < array.Length;
 				     index += ResourceReader.GetInt32(4084))
 				{
 					item = array[index];
-					Holder1302.Invoke(ViewLayout.Invoke(listBox), item);
+					ListBoxItemsRemove.Invoke(ListBoxItems.Invoke(listBox), item);
 				}
 			}
 			catch (System.Exception exception)
 			{
-				ExceptionLogger.Report3(exception, listBox, items, item);
+				ExceptionLogger.Log(exception, listBox, items, item);
 				throw;
 			}
 

@@ -63,7 +63,7 @@ namespace USB_Historian
                                     // The non-short-circuit & always evaluates both comparisons.
                                     // When the condition holds, the pending name is dropped
                                     // without being recorded.
-                                    if ((StringEqualityChecker.Invoke(keyNameUnescaped, StringTable.GetString(6737)) == ResourceReader.GetInt32(2396) ? 1 : 0) == ResourceReader.GetInt32(2400) & (StringEqualityChecker.Invoke(keyNameUnescaped, StringTable.GetString(6746)) == ResourceReader.GetInt32(2404) ? 1 : 0) == ResourceReader.GetInt32(2408))
+                                    if ((StringCompare.Invoke(keyNameUnescaped, StringTable.GetString(6737)) == ResourceReader.GetInt32(2396) ? 1 : 0) == ResourceReader.GetInt32(2400) & (StringCompare.Invoke(keyNameUnescaped, StringTable.GetString(6746)) == ResourceReader.GetInt32(2404) ? 1 : 0) == ResourceReader.GetInt32(2408))
                                     {
                                         FriendlyName = string.Empty;
                                     }
@@ -125,28 +125,28 @@ namespace USB_Historian
                                 // Each of the two identifier layouts is tried in turn, and only
                                 // one setter call is made per entry and device pair. The second
                                 // layout is tried only when the first is not found in the key.
-                                if (entryInMyDictionary.Key.ToString().IndexOf(string.Concat(Holder116.Invoke(device), StringTable.GetString(6866), Holder105.Invoke(device), StringTable.GetString(6869), MemoryArena.Invoke(device)), (StringComparison)ResourceReader.GetInt32(2472)) > ResourceReader.GetInt32(2476))
+                                if (entryInMyDictionary.Key.ToString().IndexOf(string.Concat(DeviceVid.Invoke(device), StringTable.GetString(6866), DevicePid.Invoke(device), StringTable.GetString(6869), DeviceSerialNo.Invoke(device)), (StringComparison)ResourceReader.GetInt32(2472)) > ResourceReader.GetInt32(2476))
                                 {
-                                    InstanceHolder089.Invoke(device, Holder0582.Invoke(Holder0562.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2480) != 0)));
+                                    DeviceSetupApiInstallDateTime.Invoke(device, TimestampFormatter.Invoke(LogDateParser.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2480) != 0)));
                                 }
                                 else
                                 {
-                                    if (entryInMyDictionary.Key.ToString().IndexOf(string.Concat(Holder1052.Invoke(device), StringTable.GetString(6866), InstanceHolder114.Invoke(device), StringTable.GetString(6866), DevicePropertyFiveReader.Invoke(device), StringTable.GetString(6869), MemoryArena.Invoke(device)), (StringComparison)ResourceReader.GetInt32(2516)) > ResourceReader.GetInt32(2520))
+                                    if (entryInMyDictionary.Key.ToString().IndexOf(string.Concat(DeviceVendor.Invoke(device), StringTable.GetString(6866), DeviceProduct.Invoke(device), StringTable.GetString(6866), DeviceVersion.Invoke(device), StringTable.GetString(6869), DeviceSerialNo.Invoke(device)), (StringComparison)ResourceReader.GetInt32(2516)) > ResourceReader.GetInt32(2520))
                                     {
-                                        InstanceHolder089.Invoke(device, Holder0582.Invoke(Holder0562.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2524) != 0)));
+                                        DeviceSetupApiInstallDateTime.Invoke(device, TimestampFormatter.Invoke(LogDateParser.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2524) != 0)));
                                     }
                                 }
                             }
-                            else if (Holder106.Invoke(device) != null)
+                            else if (DeviceMountPoint.Invoke(device) != null)
                             {
-                                deviceIdParts = Holder106.Invoke(device).Split(new char[] { (char)ResourceReader.GetInt32(2536) });
+                                deviceIdParts = DeviceMountPoint.Invoke(device).Split(new char[] { (char)ResourceReader.GetInt32(2536) });
                                 // Only identifiers that split into the exact expected number of
                                 // parts are compared. Others go to the error log.
                                 if (deviceIdParts.Length == ResourceReader.GetInt32(2540))
                                 {
-                                    if (Holder0242.Invoke(entryInMyDictionary.Key.ToString(), string.Concat(deviceIdParts[ResourceReader.GetInt32(2552)], StringTable.GetString(6869), deviceIdParts[ResourceReader.GetInt32(2564)], StringTable.GetString(6869), deviceIdParts[ResourceReader.GetInt32(2576)])))
+                                    if (StringEquality.AreEqual(entryInMyDictionary.Key.ToString(), string.Concat(deviceIdParts[ResourceReader.GetInt32(2552)], StringTable.GetString(6869), deviceIdParts[ResourceReader.GetInt32(2564)], StringTable.GetString(6869), deviceIdParts[ResourceReader.GetInt32(2576)])))
                                     {
-                                        InstanceHolder089.Invoke(device, Holder0582.Invoke(Holder0562.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2580) != 0)));
+                                        DeviceSetupApiInstallDateTime.Invoke(device, TimestampFormatter.Invoke(LogDateParser.Invoke(entryInMyDictionary.Value.ToString(), ResourceReader.GetInt32(2580) != 0)));
                                     }
                                 }
                                 else
@@ -154,7 +154,7 @@ namespace USB_Historian
                                     // This runs inside the loop over table entries. The same
                                     // unexpected identifier is therefore logged once for every
                                     // entry in the table.
-                                    RegexCache.Invoke(USBDevices.ErrorLog, string.Concat(StringTable.GetString(6872), Holder106.Invoke(device)));
+                                    LogAdd.Invoke(USBDevices.ErrorLog, string.Concat(StringTable.GetString(6872), DeviceMountPoint.Invoke(device)));
                                 }
                             }
                         }

@@ -95,7 +95,7 @@ namespace USB_Historian
                         idSeparator[ResourceReader.GetInt32(3164)] = (char)ResourceReader.GetInt32(3168);
                         SplitIdOfD = UIdOfD.Split(idSeparator);
 
-                        CurD.UsbStorDateTime = Holder0582.Invoke(KeysInUSBSTOR.Timestamp, ResourceReader.GetInt32(3172) != 0);
+                        CurD.UsbStorDateTime = TimestampFormatter.Invoke(KeysInUSBSTOR.Timestamp, ResourceReader.GetInt32(3172) != 0);
 
                         // SerialNumber is set only when the split reaches the threshold. An exact
                         // count takes a single segment, and any larger count keeps the whole
