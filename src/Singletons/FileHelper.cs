@@ -125,7 +125,7 @@ namespace Singletons
 			}
 		}
 
-		public static void CopyListBoxItems(System.Windows.Forms.ListBox listBox)
+		public static void RemoveSelectedItems(System.Windows.Forms.ListBox listBox)
 		{
 			object[] items = default;
 			object item = default;

@@ -72,7 +72,7 @@ namespace USB_Historian
             InitializeComponent();
         }
 
-        private void SetupWizard_WizardPageChanging(object sender, WizardPageChangeEventArgs e)
+        private void Wizard_WizardPageChanged(object sender, WizardPageChangeEventArgs e)
         {
         }
 
@@ -195,7 +195,7 @@ namespace USB_Historian
 
         }
 
-        private void BtnSoftwareBrowse_Click(object sender, EventArgs e)
+        private void btn_AllUsersAppdataBrowse_Click(object sender, EventArgs e)
         {
             VistaFolderBrowserDialog dialog = null;
             try
@@ -220,7 +220,7 @@ namespace USB_Historian
             }
         }
 
-        private void btn_SystemBrowse_Click(object sender, EventArgs e)
+        private void btn_AppDataBrowse_Click(object sender, EventArgs e)
         {
             VistaFolderBrowserDialog dialog = null;
             try
@@ -301,7 +301,7 @@ namespace USB_Historian
         {
             try
             {
-                FileHelper.CopyListBoxItems(lbUserHives);
+                FileHelper.RemoveSelectedItems(lbUserHives);
             }
             catch (Exception ex)
             {
@@ -310,7 +310,7 @@ namespace USB_Historian
             }
         }
 
-        private void Wizard1_NextButtonClick(object sender, CancelEventArgs e)
+        private void wizardPage4_NextButtonClick(object sender, CancelEventArgs e)
         {
             DrivePath v = null;
             try
@@ -333,7 +333,7 @@ namespace USB_Historian
             }
         }
 
-        private void Wizard1_WizardPageChanging_2(object sender, WizardCancelPageChangeEventArgs e)
+        private void wizardPage2_BeforePageDisplayed(object sender, WizardCancelPageChangeEventArgs e)
         {
             try
             {
@@ -362,7 +362,7 @@ namespace USB_Historian
             }
         }
 
-        private void WizardPage3_CommitOnCancel(object sender, WizardCancelPageChangeEventArgs e)
+        private void wizardPage3_BeforePageDisplayed(object sender, WizardCancelPageChangeEventArgs e)
         {
             try
             {
@@ -377,7 +377,7 @@ namespace USB_Historian
             }
         }
 
-        private void WizardPage4_CommitOnCancel1(object sender, CancelEventArgs e)
+        private void wizardPage3_NextButtonClick(object sender, CancelEventArgs e)
         {
             try
             {
@@ -393,7 +393,7 @@ namespace USB_Historian
             }
         }
 
-        private void WizardPage4_CommitOnCancel(object sender, WizardCancelPageChangeEventArgs e)
+        private void wizardPage4_BeforePageDisplayed(object sender, WizardCancelPageChangeEventArgs e)
         {
             DrivePath selected = null;
             int index = 0;
@@ -421,7 +421,7 @@ namespace USB_Historian
             }
         }
 
-        private void Wizard1_FinishButtonClick_1(object sender, CancelEventArgs e)
+        private void wizardPage2_FinishButtonClick(object sender, CancelEventArgs e)
         {
             // These hold the item being processed, so the exception log records which entry
             // failed. The other handlers log their locals the same way.
@@ -598,7 +598,7 @@ namespace USB_Historian
         {
             try
             {
-                FileHelper.CopyListBoxItems(lb_SetupAPILogs);
+                FileHelper.RemoveSelectedItems(lb_SetupAPILogs);
             }
             catch (Exception ex)
             {
@@ -743,7 +743,7 @@ namespace USB_Historian
             this.wizardPage2});
             this.Wizard.CancelButtonClick += new System.ComponentModel.CancelEventHandler(this.Wizard1_CancelButtonClick);
             this.Wizard.WizardPageChanging += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.Wizard1_WizardPageChanging);
-            this.Wizard.WizardPageChanged += new DevComponents.DotNetBar.WizardPageChangeEventHandler(this.SetupWizard_WizardPageChanging);
+            this.Wizard.WizardPageChanged += new DevComponents.DotNetBar.WizardPageChangeEventHandler(this.Wizard_WizardPageChanged);
             // 
             // wizardPage1
             // 
@@ -845,8 +845,8 @@ namespace USB_Historian
             // 
             this.wizardPage4.StyleMouseOver.CornerType = (DevComponents.DotNetBar.eCornerType)ResourceReader.GetInt32(560);
             this.wizardPage4.TabIndex = ResourceReader.GetInt32(564);
-            this.wizardPage4.BeforePageDisplayed += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.WizardPage4_CommitOnCancel);
-            this.wizardPage4.NextButtonClick += new System.ComponentModel.CancelEventHandler(this.Wizard1_NextButtonClick);
+            this.wizardPage4.BeforePageDisplayed += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.wizardPage4_BeforePageDisplayed);
+            this.wizardPage4.NextButtonClick += new System.ComponentModel.CancelEventHandler(this.wizardPage4_NextButtonClick);
             // 
             // cb_Volumes
             // 
@@ -889,8 +889,8 @@ namespace USB_Historian
             // 
             this.wizardPage3.StyleMouseOver.CornerType = (DevComponents.DotNetBar.eCornerType)ResourceReader.GetInt32(644);
             this.wizardPage3.TabIndex = ResourceReader.GetInt32(648);
-            this.wizardPage3.BeforePageDisplayed += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.WizardPage3_CommitOnCancel);
-            this.wizardPage3.NextButtonClick += new System.ComponentModel.CancelEventHandler(this.WizardPage4_CommitOnCancel1);
+            this.wizardPage3.BeforePageDisplayed += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.wizardPage3_BeforePageDisplayed);
+            this.wizardPage3.NextButtonClick += new System.ComponentModel.CancelEventHandler(this.wizardPage3_NextButtonClick);
             // 
             // btn_AppDataBrowse
             // 
@@ -902,7 +902,7 @@ namespace USB_Historian
             this.btn_AppDataBrowse.TabIndex = ResourceReader.GetInt32(676);
             this.btn_AppDataBrowse.Text = StringTable.GetString(1832);
             this.btn_AppDataBrowse.UseVisualStyleBackColor = ResourceReader.GetInt32(680) != 0;
-            this.btn_AppDataBrowse.Click += new System.EventHandler(this.btn_SystemBrowse_Click);
+            this.btn_AppDataBrowse.Click += new System.EventHandler(this.btn_AppDataBrowse_Click);
             // 
             // lbl_AppData
             // 
@@ -932,7 +932,7 @@ namespace USB_Historian
             this.btn_AllUsersAppdataBrowse.TabIndex = ResourceReader.GetInt32(772);
             this.btn_AllUsersAppdataBrowse.Text = StringTable.GetString(1832);
             this.btn_AllUsersAppdataBrowse.UseVisualStyleBackColor = ResourceReader.GetInt32(776) != 0;
-            this.btn_AllUsersAppdataBrowse.Click += new System.EventHandler(this.BtnSoftwareBrowse_Click);
+            this.btn_AllUsersAppdataBrowse.Click += new System.EventHandler(this.btn_AllUsersAppdataBrowse_Click);
             // 
             // lbl_AllUsersAppdata
             // 
@@ -987,8 +987,8 @@ namespace USB_Historian
             // 
             this.wizardPage2.StyleMouseOver.CornerType = (DevComponents.DotNetBar.eCornerType)ResourceReader.GetInt32(888);
             this.wizardPage2.TabIndex = ResourceReader.GetInt32(892);
-            this.wizardPage2.BeforePageDisplayed += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.Wizard1_WizardPageChanging_2);
-            this.wizardPage2.FinishButtonClick += new System.ComponentModel.CancelEventHandler(this.Wizard1_FinishButtonClick_1);
+            this.wizardPage2.BeforePageDisplayed += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.wizardPage2_BeforePageDisplayed);
+            this.wizardPage2.FinishButtonClick += new System.ComponentModel.CancelEventHandler(this.wizardPage2_FinishButtonClick);
             // 
             // lb_SetupAPILogs
             // 
