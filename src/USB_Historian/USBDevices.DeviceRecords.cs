@@ -14,44 +14,39 @@ namespace USB_Historian
         {
             #region Properties (10) 
 
-            /// <summary>
-            /// Each property here is backed by its own extraText, extraDateTime or
-            /// deviceClassesDateTime field, used once each; mapping a second property to a field
-            /// already in use would make the two overwrite each other.
-            /// </summary>
             [ExcludeFromClientExport]
             public string Vid
             {
-                get { return extraText1; }
-                set { extraText1 = value; }
+                get { return vid; }
+                set { vid = value; }
             }
 
             [ExcludeFromClientExport]
             public string Pid
             {
-                get { return extraText2; }
-                set { extraText2 = value; }
+                get { return pid; }
+                set { pid = value; }
             }
 
             [DisplayName("Vid Lookup")]
             public string VidLookup
             {
-                get { return extraText3; }
-                set { extraText3 = value; }
+                get { return vidLookup; }
+                set { vidLookup = value; }
             }
 
             [DisplayName("Pid Lookup")]
             public string PidLookup
             {
-                get { return extraText4; }
-                set { extraText4 = value; }
+                get { return pidLookup; }
+                set { pidLookup = value; }
             }
 
             [DisplayName("Vid Pid DateTime")]
             public FormattedDateTime VidPidDateTime
             {
-                get { return extraDateTime1; }
-                set { extraDateTime1 = value; }
+                get { return vidPidDateTime; }
+                set { vidPidDateTime = value; }
             }
 
             /// <summary>
@@ -61,37 +56,37 @@ namespace USB_Historian
             [DisplayName("Device Classes DateTime 10497b1bba5144e58318a65c837b6661")]
             public FormattedDateTime DeviceClassesDateTime10497b1bba5144e58318a65c837b6661
             {
-                get { return deviceClassesDateTimeOne; }
-                set { deviceClassesDateTimeOne = value; }
+                get { return deviceClassesDateTime10497b1bba5144e58318a65c837b6661; }
+                set { deviceClassesDateTime10497b1bba5144e58318a65c837b6661 = value; }
             }
 
             [DisplayName("Device Classes DateTime 53f56307b6bf11d094f200a0c91efb8b")]
             public FormattedDateTime DeviceClassesDateTime53f56307b6bf11d094f200a0c91efb8b
             {
-                get { return deviceClassesDateTimeTwo; }
-                set { deviceClassesDateTimeTwo = value; }
+                get { return deviceClassesDateTime53f56307b6bf11d094f200a0c91efb8b; }
+                set { deviceClassesDateTime53f56307b6bf11d094f200a0c91efb8b = value; }
             }
 
             [DisplayName("Mount Point")]
             public string MountPoint
             {
-                get { return extraText5; }
-                set { extraText5 = value; }
+                get { return mountPoint; }
+                set { mountPoint = value; }
             }
 
             [ExcludeFromClientExport]
             public string Guid
             {
-                get { return extraText6; }
-                set { extraText6 = value; }
+                get { return guid; }
+                set { guid = value; }
             }
 
             [ExcludeFromClientExport]
             [DisplayName("Parent Prefix Id ")]
             public string ParentPrefixId
             {
-                get { return extraText7; }
-                set { extraText7 = value; }
+                get { return parentPrefixId; }
+                set { parentPrefixId = value; }
             }
 
             #endregion Properties 
@@ -109,7 +104,7 @@ namespace USB_Historian
 
         public class MountPoint2
         {
-            #region Fields (3) 
+            #region Fields (5) 
 
             private string fileName;
             private string userName;
@@ -127,7 +122,7 @@ namespace USB_Historian
 
             #endregion Constructors 
 
-            #region Properties (3) 
+            #region Properties (5) 
 
             public string FileName
             {
