@@ -25,19 +25,19 @@ namespace USB_Historian
             {
                 byte[] ByteArray = null;
                 MemoryStream MemoryStream = null;
-                RegistryHive a_RegistryHive = null;
+                RegistryHive System_RegHive = null;
                 Byte[] ByteArray2 = null;
                 MemoryStream MemoryStream2 = null;
-                RegistryHive RegHive2 = null;
-                List<TextPayload> c_UserAssistClass = null;
+                RegistryHive Software_RegHive = null;
+                List<UserHiveFile> UserHiveFiles = null;
                 string UserHive = null;
                 RegistryKey Key = null;
                 string Product_Name = null;
                 decimal Version = 0;
                 string Build = null;
-                int Int_Major_Build_Version = 0;
+                int ControlSetNumber = 0;
                 RegistryKey Devices_Key = null;
-                TextPayload UC = null;
+                UserHiveFile UserFile = null;
                 RegistryHive User_RegHive = null;
                 string Log_Text = null;
                 string Log = null;
@@ -50,29 +50,29 @@ namespace USB_Historian
                     // the file itself is not kept open.
                     ByteArray = System.IO.File.ReadAllBytes(SystemHive);
                     MemoryStream = new MemoryStream(ByteArray);
-                    a_RegistryHive = new RegistryHive(MemoryStream);
+                    System_RegHive = new RegistryHive(MemoryStream);
 
                     ByteArray2 = System.IO.File.ReadAllBytes(SoftwareHive);
                     MemoryStream2 = new MemoryStream(ByteArray2);
-                    RegHive2 = new RegistryHive(MemoryStream2);
+                    Software_RegHive = new RegistryHive(MemoryStream2);
 
-                    c_UserAssistClass = new List<TextPayload>();
+                    UserHiveFiles = new List<UserHiveFile>();
                     foreach (string Hive_Path in UserHives)
                     {
                         UserHive = Hive_Path;
                         // One payload per path, in array order, all created before any device work
                         // starts.
-                        c_UserAssistClass.Add(new TextPayload(UserHive));
+                        UserHiveFiles.Add(new UserHiveFile(UserHive));
                     } //foreach (string Hive_Path in UserHives)
 
-                    Key = RegHive2.Root.OpenSubKey(@"Microsoft\Windows NT\CurrentVersion");
+                    Key = Software_RegHive.Root.OpenSubKey(@"Microsoft\Windows NT\CurrentVersion");
                     Product_Name = "";
                     Product_Name = Key.GetValue("ProductName") as string;
                     Version = HF.Get_Windows_Version(Product_Name, HF.Get_HKLM_Current_CurrentVersion());
 
                     Build = "";
-                    Int_Major_Build_Version = GetCurrentControlSet(a_RegistryHive);
-                    Key = a_RegistryHive.Root.OpenSubKey(string.Format(StringTable.GetString(5457), Int_Major_Build_Version));
+                    ControlSetNumber = GetCurrentControlSet(System_RegHive);
+                    Key = System_RegHive.Root.OpenSubKey(string.Format(StringTable.GetString(5457), ControlSetNumber));
                     // The build-specific key may be absent; Build then stays an empty string
                     // rather than null.
                     if (Key != null)
@@ -80,27 +80,27 @@ namespace USB_Historian
                         Build = Key.GetValue("SystemFirmwareTableResourcesrcmd1") as string;
                     } //if (Key != null)
 
-                    Devices_Key = a_RegistryHive.Root.OpenSubKey(StringTable.GetString(5270));
+                    Devices_Key = System_RegHive.Root.OpenSubKey(StringTable.GetString(5270));
                     // Without this key the hive loaders are skipped and the later steps work on
                     // cachedDevices as it stands.
                     if (Devices_Key != null)
                     {
-                        LoadDevicesFromHive(a_RegistryHive, Int_Major_Build_Version, Build);
-                        ExtractDeviceTimestamps(a_RegistryHive, Int_Major_Build_Version);
-                        LoadDeviceProperties(a_RegistryHive, Int_Major_Build_Version);
-                        CollectDeviceProperties(a_RegistryHive);
-                        UpdateUsbDeviceNames(a_RegistryHive, Int_Major_Build_Version);
-                        MatchUsbDeviceNames(a_RegistryHive);
-                        LoadUsbDevices(RegHive2);
+                        LoadDevicesFromHive(System_RegHive, ControlSetNumber, Build);
+                        ExtractDeviceTimestamps(System_RegHive, ControlSetNumber);
+                        LoadDeviceProperties(System_RegHive, ControlSetNumber);
+                        CollectDeviceProperties(System_RegHive);
+                        UpdateUsbDeviceNames(System_RegHive, ControlSetNumber);
+                        MatchUsbDeviceNames(System_RegHive);
+                        LoadUsbDevices(Software_RegHive);
                     } //if (Devices_Key != null)
 
                     // Runs after the hive loaders because ReadUsbKeys only attaches mount points
                     // to devices already in cachedDevices.
-                    foreach (TextPayload Payload in c_UserAssistClass)
+                    foreach (UserHiveFile Hive_File in UserHiveFiles)
                     {
-                        UC = Payload;
-                        User_RegHive = new RegistryHive(UC.ContentStream);
-                        ReadUsbKeys(User_RegHive, UC.DecodedText);
+                        UserFile = Hive_File;
+                        User_RegHive = new RegistryHive(UserFile.HiveStream);
+                        ReadUsbKeys(User_RegHive, UserFile.UserName);
                     }
 
                     Log_Text = "";
@@ -129,7 +129,7 @@ namespace USB_Historian
                 {
                     // Locals not yet reached are still null here; the bare throw keeps the
                     // original stack trace for the caller.
-                    ExceptionLogger.Log(ex, SystemHive, SoftwareHive, SetUpAPILogs, UserHives, ByteArray, MemoryStream, a_RegistryHive, ByteArray2, MemoryStream2, RegHive2, c_UserAssistClass, UserHive, Key, Product_Name, Version, Build, Int_Major_Build_Version, Devices_Key, UC, User_RegHive, Log_Text, Log, Log_Stream, Log_Reader, Log_Content);
+                    ExceptionLogger.Log(ex, SystemHive, SoftwareHive, SetUpAPILogs, UserHives, ByteArray, MemoryStream, System_RegHive, ByteArray2, MemoryStream2, Software_RegHive, UserHiveFiles, UserHive, Key, Product_Name, Version, Build, ControlSetNumber, Devices_Key, UserFile, User_RegHive, Log_Text, Log, Log_Stream, Log_Reader, Log_Content);
                     throw;
                 } //catch (System.Exception ex)
 
@@ -139,9 +139,9 @@ namespace USB_Historian
             /// Adds a MountPoint2 to each cached device for every Portable Devices subkey whose
             /// friendly name matches. A missing key is logged and leaves all devices unchanged.
             /// </summary>
-            private static void ReadUsbKeys(RegistryHive RegHive2, string Username)
+            private static void ReadUsbKeys(RegistryHive User_RegHive, string Username)
             {
-                RegistryKey DriveLetters_Key = null;
+                RegistryKey PortableDevices_Key = null;
                 USBDeviceProperties USBDevice = null;
                 RegistryKey RK_Sub = null;
                 RegistryKey RK = null;
@@ -151,8 +151,8 @@ namespace USB_Historian
                 MountPoint2 Mount_Point = null;
                 try
                 {
-                    DriveLetters_Key = RegHive2.Root.OpenSubKey(@"Microsoft\Windows Portable Devices\Devices");
-                    if (DriveLetters_Key == null)
+                    PortableDevices_Key = User_RegHive.Root.OpenSubKey(@"Microsoft\Windows Portable Devices\Devices");
+                    if (PortableDevices_Key == null)
                     {
                         ErrorLog.Add(@"No Windows Portable Devices Key found. Drive Letter Mount Points will be inaccurate");
                         return;
@@ -160,16 +160,16 @@ namespace USB_Historian
                     foreach (USBDeviceProperties Device_Item in cachedDevices)
                     {
                         USBDevice = Device_Item;
-                        foreach (RegistryKey Sub_Key in DriveLetters_Key.SubKeys)
+                        foreach (RegistryKey Sub_Key in PortableDevices_Key.SubKeys)
                         {
                             RK_Sub = Sub_Key;
                             // A subkey without the value compares as an empty string, so it
                             // matches only a device whose friendly name is empty.
                             if (RK_Sub.GetValue("Friendly Name", string.Empty).Equals(USBDevice.FriendlyName))
                             {
-                                RK = RegHive2.Root.OpenSubKey(StringTable.GetString(6063));
+                                RK = User_RegHive.Root.OpenSubKey(StringTable.GetString(6063));
                                 Name = (RK.GetValue("FriendlyName") as string);
-                                NameSplit = Name.Split((char)32);
+                                NameSplit = Name.Split(' ');
                                 DriveLetter = "";
                                 // With too few space-separated parts DriveLetter stays empty, but
                                 // the mount point is still recorded.
@@ -184,13 +184,13 @@ namespace USB_Historian
                                 // entry.
                                 USBDevice.MountPoint2.Add(Mount_Point);
                             }
-                        } //foreach (RegistryKey Sub_Key in DriveLetters_Key.SubKeys)
+                        } //foreach (RegistryKey Sub_Key in PortableDevices_Key.SubKeys)
                     } //foreach (USBDeviceProperties Device_Item in cachedDevices)
                 } //try
                 catch (System.Exception ex)
                 {
 
-                    ExceptionLogger.Log(ex, RegHive2, Username, DriveLetters_Key, USBDevice, RK_Sub, RK, Name, NameSplit, DriveLetter, Mount_Point);
+                    ExceptionLogger.Log(ex, User_RegHive, Username, PortableDevices_Key, USBDevice, RK_Sub, RK, Name, NameSplit, DriveLetter, Mount_Point);
                     throw;
                 } //catch (System.Exception ex)
             } // private static void ReadUsbKeys
