@@ -18,7 +18,7 @@ namespace USB_Historian
             /// Matches the profile entries of the DiscUtils CurrentHive against the known USB devices.
             /// </summary>
             /// <param name="CurrentHive">A DiscUtils Registry Hive</param>
-            private static void LoadUsbDevices(RegistryHive CurrentHive)
+            private static void MatchProfileEntries(RegistryHive CurrentHive)
             {
                 RegistryKey Key = null;
                 RegistryKey UserKey = null;
@@ -85,8 +85,8 @@ namespace USB_Historian
 
                         FileData = FileData.Replace(StringTable.GetString(7430), string.Empty);
 
-                        // Every cached device with an equal RegistrySerial is updated, so
-                        // duplicates all receive the same values.
+                        // Every cached device with an equal SerialNo is updated, so duplicates
+                        // all receive the same values.
                         foreach (var pNext in cachedDevices)
                         {
                             prop = pNext;
@@ -94,9 +94,9 @@ namespace USB_Historian
                             if (regKey == FileData)
                             {
                                 // long.Parse throws on an empty, non-numeric or overflowing Sid,
-                                // and the catch lets the loop go on. LastUsedDate and LastLogin
-                                // are assigned before the parse, so they keep their new values
-                                // even when it throws.
+                                // and the catch lets the loop go on. ReadyBoostDateTime and
+                                // ReadyBoostVolumeName are assigned before the parse, so they keep
+                                // their new values even when it throws.
                                 try
                                 {
                                     prop.ReadyBoostDateTime = USBDevices.FormatTimestamp(UserKey.Timestamp, true);
@@ -120,8 +120,7 @@ namespace USB_Historian
             {
                 RegistryKey Key = null;
                 USBDeviceProperties currentUSB = null;
-                RegistryKey subKeys = null;
-                string strResult = null, serialNo = null, strInfo = null;
+                string strResult = null, friendlyName = null, strInfo = null;
 
                 Key = CurrentHive.Root.OpenSubKey("ControlSet00" + GetCurrentControlSet(CurrentHive) + @"\Enum\USBSTOR");
 
@@ -136,28 +135,27 @@ namespace USB_Historian
                     currentUSB = device;
 
                     // Every USBSTOR subkey is scanned for each device, so a later match overwrites
-                    // Volume and FriendlyName.
+                    // VolumeName and FriendlyName.
                     foreach (var subKey in Key.SubKeys)
                     {
-                        subKeys = subKey;
                         strResult = USBDevices.RemoveHivePrefix(subKey.Name).Replace(StringTable.GetString(7703), string.Empty);
 
                         if (strResult.IndexOf(StringTable.GetString(7790), StringComparison.OrdinalIgnoreCase) != -1)
                         {
                             if (strResult.IndexOf(currentUSB.SerialNo, StringComparison.OrdinalIgnoreCase) != -1)
                             {
-                                serialNo = subKey.GetValue(@"FriendlyName") as string;
+                                friendlyName = subKey.GetValue(@"FriendlyName") as string;
 
                                 // The `as` cast yields null for a missing or non-string value, and
                                 // such a value is skipped.
-                                if (serialNo != null)
+                                if (friendlyName != null)
                                 {
                                     //To many non utf-8 friendly name chars, decode as portable object
-                                    strInfo = ConvertPortableObject(serialNo);
+                                    strInfo = ConvertPortableObject(friendlyName);
 
                                     // Text before the marker becomes FriendlyName, and text after
-                                    // it, with both strings removed, becomes Volume. For example,
-                                    // a marker at index 10 leaves characters 0 to 9 as
+                                    // it, with both strings removed, becomes VolumeName. For
+                                    // example, a marker at index 10 leaves characters 0 to 9 as
                                     // FriendlyName.
                                     if (strInfo.IndexOf(StringTable.GetString(7838), StringComparison.OrdinalIgnoreCase) > -1)
                                     {
@@ -182,14 +180,12 @@ namespace USB_Historian
             /// </summary>
             /// <param name="CurrentHive">A DiscUtils Registry Hive</param>
             /// <param name="ControlSetNumber">The current control set number being parsed</param>
-            private static void UpdateUsbDeviceNames(RegistryHive CurrentHive, int ControlSetNumber)
+            private static void LoadConnectionTimes(RegistryHive CurrentHive, int ControlSetNumber)
             {
                 RegistryKey Key = null;
                 USBDeviceProperties currentUSB = null;
-                RegistryKey subKeys = null;
                 string result = null;
                 USBDeviceProperties volumeUSB = null;
-                RegistryKey volumeKeys = null;
                 string volumeResult = null;
 
                 // The path is built from the number, so 1 gives the prefix "ControlSet001".
@@ -207,19 +203,16 @@ namespace USB_Historian
                         {
                             foreach (var subKey in Key.SubKeys)
                             {
-                                subKeys = subKey;
                                 // The control-set prefix is removed so that only the child part of
                                 // the name is searched.
                                 result = USBDevices.RemoveHivePrefix(subKey.Name).Replace("ControlSet00" + ControlSetNumber + StringTable.GetString(7992), string.Empty);
 
-                                // An empty RegistrySerial would match every name, because IndexOf
-                                // of an empty string returns 0.
+                                // An empty SerialNo would match every name, because IndexOf of an
+                                // empty string returns 0.
                                 if (currentUSB.SerialNo.Length > 0)
                                 {
-                                    // RegistrySerial is tried first, and SerialNumber is used only
-                                    // when RegistrySerial is not found in this name. Each matching
-                                    // subkey overwrites the earlier value, so the last match in
-                                    // enumeration order wins.
+                                    // Each matching subkey overwrites the earlier value, so the last
+                                    // match in enumeration order wins.
                                     if (result.IndexOf(currentUSB.SerialNo, StringComparison.OrdinalIgnoreCase) > -1)
                                     {
                                         // The subkey's last-write timestamp stands in as the
@@ -253,7 +246,6 @@ namespace USB_Historian
                         {
                             foreach (var subKey in Key.SubKeys)
                             {
-                                volumeKeys = subKey;
                                 volumeResult = USBDevices.RemoveHivePrefix(subKey.Name).Replace("ControlSet00" + ControlSetNumber + StringTable.GetString(8240), string.Empty);
 
                                 if (volumeUSB.SerialNo.Length > 0)

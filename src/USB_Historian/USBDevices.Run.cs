@@ -89,9 +89,9 @@ namespace USB_Historian
                         ExtractDeviceTimestamps(System_RegHive, ControlSetNumber);
                         LoadDeviceProperties(System_RegHive, ControlSetNumber);
                         CollectDeviceProperties(System_RegHive);
-                        UpdateUsbDeviceNames(System_RegHive, ControlSetNumber);
+                        LoadConnectionTimes(System_RegHive, ControlSetNumber);
                         MatchUsbDeviceNames(System_RegHive);
-                        LoadUsbDevices(Software_RegHive);
+                        MatchProfileEntries(Software_RegHive);
                     } //if (Devices_Key != null)
 
                     // Runs after the hive loaders because ReadUsbKeys only attaches mount points
