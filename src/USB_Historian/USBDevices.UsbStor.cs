@@ -117,7 +117,7 @@ namespace USB_Historian
                         // Runs after every field is filled, so the match check sees the complete
                         // record. Duplicates go to the error log by serial number, which may be
                         // null.
-                        if (!USBDevices.HasMatchingDevice(Device))
+                        if (USBDevices.IsNewDevice(Device))
                         {
                             USBDevices.cachedDevices.Add(Device);
                         }

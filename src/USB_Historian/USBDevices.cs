@@ -17,7 +17,7 @@ namespace USB_Historian
     {
         public static Log ErrorLog = new Log();
         /// <summary>
-        /// This list is static, so it is shared by every caller and HasMatchingDevice checks
+        /// This list is static, so it is shared by every caller and IsNewDevice checks
         /// against it.
         /// </summary>
         private static List<USBDeviceProperties> cachedDevices = new List<USBDeviceProperties>();
@@ -151,7 +151,7 @@ namespace USB_Historian
         /// <returns>
         /// true if no device in the list matches; otherwise, false.
         /// </returns>
-        private static bool HasMatchingDevice(USBDeviceProperties device)
+        private static bool IsNewDevice(USBDeviceProperties device)
         {
             foreach (USBDeviceProperties existing in cachedDevices)
             {
