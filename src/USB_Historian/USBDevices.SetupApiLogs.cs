@@ -9,9 +9,9 @@ namespace USB_Historian
 	{
 		public abstract partial class USBDevice
 		{
-            private static void ParseUsbDeviceRecords(decimal registryAccessLevel, string registryPath)
+            private static void ParseUsbDeviceRecords(decimal windowsVersion, string logText)
             {
-                string[] allPortableDevices = null;
+                string[] logEntries = null;
                 Regex regexLocalMassStorage = null;
                 Regex regexPortableMediaPlayer = null;
                 Regex regexMTP = null;
@@ -19,19 +19,19 @@ namespace USB_Historian
                 string FriendlyName = null;
                 Hashtable table = null;
                 int index = 0;
-                string str4 = null;
+                string logEntry = null;
                 Match matchLocalMassStorage = null;
                 Match matchPortableMediaPlayer = null;
                 string keyNameUnescaped = null;
                 Match matchMTP = null;
                 Match matchCameraMSCd = null;
-                string oneLevelHigher = null;
+                string dateText = null;
                 DictionaryEntry entryInMyDictionary = default(DictionaryEntry);
                 USBDevices.USBDeviceProperties device = null;
                 string[] deviceIdParts = null;
                 try
                 {
-                    allPortableDevices = registryPath.Split(new char[] { (char)ResourceReader.GetInt32(2344) });
+                    logEntries = logText.Split(new char[] { (char)ResourceReader.GetInt32(2344) });
                     regexLocalMassStorage = new Regex(StringTable.GetString(6208), (RegexOptions)ResourceReader.GetInt32(2348));
                     regexPortableMediaPlayer = new Regex(StringTable.GetString(6429), (RegexOptions)ResourceReader.GetInt32(2356));
                     regexMTP = new Regex(StringTable.GetString(6460), (RegexOptions)ResourceReader.GetInt32(2360));
@@ -39,27 +39,27 @@ namespace USB_Historian
 
                     // FriendlyName deliberately survives across loop iterations. A name captured
                     // from one entry is paired only with a later entry that matches the second
-                    // pattern, so the order of entries in registryPath matters.
+                    // pattern, so the order of entries in logText matters.
                     FriendlyName = string.Empty;
                     table = new Hashtable();
-                    for (index = ResourceReader.GetInt32(2368); index < allPortableDevices.Length; index += ResourceReader.GetInt32(2440))
+                    for (index = ResourceReader.GetInt32(2368); index < logEntries.Length; index += ResourceReader.GetInt32(2440))
                     {
                         // Regex.Unescape throws on an unrecognised escape sequence. One malformed
                         // entry therefore ends parsing of every remaining entry.
-                        str4 = Regex.Unescape(allPortableDevices[index]);
-                        if (registryAccessLevel != new decimal(ResourceReader.GetInt32(2372)))
+                        logEntry = Regex.Unescape(logEntries[index]);
+                        if (windowsVersion != new decimal(ResourceReader.GetInt32(2372)))
                         {
-                            matchLocalMassStorage = regexLocalMassStorage.Match(str4);
+                            matchLocalMassStorage = regexLocalMassStorage.Match(logEntry);
                             if (matchLocalMassStorage.Success)
                             {
-                                FriendlyName = str4.Substring(matchLocalMassStorage.Groups[ResourceReader.GetInt32(2376)].Index, matchLocalMassStorage.Groups[ResourceReader.GetInt32(2380)].Length);
+                                FriendlyName = logEntry.Substring(matchLocalMassStorage.Groups[ResourceReader.GetInt32(2376)].Index, matchLocalMassStorage.Groups[ResourceReader.GetInt32(2380)].Length);
                             }
                             if (FriendlyName.Length > ResourceReader.GetInt32(2384))
                             {
-                                matchPortableMediaPlayer = regexPortableMediaPlayer.Match(str4);
+                                matchPortableMediaPlayer = regexPortableMediaPlayer.Match(logEntry);
                                 if (matchPortableMediaPlayer.Success)
                                 {
-                                    keyNameUnescaped = str4.Substring(matchPortableMediaPlayer.Groups[ResourceReader.GetInt32(2388)].Index, matchPortableMediaPlayer.Groups[ResourceReader.GetInt32(2392)].Length);
+                                    keyNameUnescaped = logEntry.Substring(matchPortableMediaPlayer.Groups[ResourceReader.GetInt32(2388)].Index, matchPortableMediaPlayer.Groups[ResourceReader.GetInt32(2392)].Length);
                                     // The non-short-circuit & always evaluates both comparisons.
                                     // When the condition holds, the pending name is dropped
                                     // without being recorded.
@@ -86,25 +86,25 @@ namespace USB_Historian
                         }
                         else
                         {
-                            if (str4.IndexOf(StringTable.GetString(6763), (StringComparison)ResourceReader.GetInt32(2412)) > ResourceReader.GetInt32(2416))
+                            if (logEntry.IndexOf(StringTable.GetString(6763), (StringComparison)ResourceReader.GetInt32(2412)) > ResourceReader.GetInt32(2416))
                             {
-                                matchMTP = regexMTP.Match(str4);
+                                matchMTP = regexMTP.Match(logEntry);
                                 if (matchMTP.Success)
                                 {
                                     // This prefix is the same string the first branch compares
                                     // keys against. Keys built here therefore begin with it.
-                                    FriendlyName = string.Concat(StringTable.GetString(6746), str4.Substring(matchMTP.Groups[ResourceReader.GetInt32(2420)].Index, matchMTP.Groups[ResourceReader.GetInt32(2424)].Length));
+                                    FriendlyName = string.Concat(StringTable.GetString(6746), logEntry.Substring(matchMTP.Groups[ResourceReader.GetInt32(2420)].Index, matchMTP.Groups[ResourceReader.GetInt32(2424)].Length));
                                 }
                             }
                             if (FriendlyName.Length > ResourceReader.GetInt32(2428))
                             {
-                                matchCameraMSCd = regexCameraMSCd.Match(str4);
+                                matchCameraMSCd = regexCameraMSCd.Match(logEntry);
                                 if (matchCameraMSCd.Success)
                                 {
-                                    oneLevelHigher = str4.Substring(matchCameraMSCd.Groups[ResourceReader.GetInt32(2432)].Index, matchCameraMSCd.Groups[ResourceReader.GetInt32(2436)].Length);
+                                    dateText = logEntry.Substring(matchCameraMSCd.Groups[ResourceReader.GetInt32(2432)].Index, matchCameraMSCd.Groups[ResourceReader.GetInt32(2436)].Length);
                                     if (!table.ContainsKey(FriendlyName))
                                     {
-                                        table.Add(FriendlyName, oneLevelHigher);
+                                        table.Add(FriendlyName, dateText);
                                     }
                                     FriendlyName = string.Empty;
                                 }
@@ -120,7 +120,7 @@ namespace USB_Historian
                         foreach (USBDevices.USBDeviceProperties listedDevice in USBDevices.cachedDevices)
                         {
                             device = listedDevice;
-                            if (registryAccessLevel != new decimal(ResourceReader.GetInt32(2444)))
+                            if (windowsVersion != new decimal(ResourceReader.GetInt32(2444)))
                             {
                                 // Each of the two identifier layouts is tried in turn, and only
                                 // one setter call is made per entry and device pair. The second
@@ -161,7 +161,7 @@ namespace USB_Historian
                     }
                 }
                 catch (Exception exceptionError)
-                { ExceptionLogger.Log(exceptionError, new object[] { registryAccessLevel, registryPath, allPortableDevices, regexLocalMassStorage, regexPortableMediaPlayer, regexMTP, regexCameraMSCd, FriendlyName, table, index, str4, matchLocalMassStorage, matchPortableMediaPlayer, keyNameUnescaped, matchMTP, matchCameraMSCd, oneLevelHigher, entryInMyDictionary, device, deviceIdParts }); throw; }
+                { ExceptionLogger.Log(exceptionError, new object[] { windowsVersion, logText, logEntries, regexLocalMassStorage, regexPortableMediaPlayer, regexMTP, regexCameraMSCd, FriendlyName, table, index, logEntry, matchLocalMassStorage, matchPortableMediaPlayer, keyNameUnescaped, matchMTP, matchCameraMSCd, dateText, entryInMyDictionary, device, deviceIdParts }); throw; }
             }
         }
     }
