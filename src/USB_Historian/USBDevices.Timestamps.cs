@@ -110,10 +110,10 @@ namespace USB_Historian
                                                         // since 1601 UTC), turned into local time by
                                                         // FromFileTime. Short data or an out-of-range value
                                                         // throws and is caught here, leaving
-                                                        // DriveLetterAssignment unchanged.
-                                                        byte[] sidBinary = USBDevices.StringToCharBytes(DeviceParameters);
-                                                        long sidlenth = BitConverter.ToInt64(sidBinary, 0);
-                                                        matchingDevice.UsbStorDateTime64 = USBDevices.FormatTimestamp(DateTime.FromFileTime(sidlenth), true);
+                                                        // UsbStorDateTime64 unchanged.
+                                                        byte[] fileTimeBytes = USBDevices.StringToCharBytes(DeviceParameters);
+                                                        long fileTime = BitConverter.ToInt64(fileTimeBytes, 0);
+                                                        matchingDevice.UsbStorDateTime64 = USBDevices.FormatTimestamp(DateTime.FromFileTime(fileTime), true);
                                                     }
                                                     catch (Exception) { }
 
