@@ -151,8 +151,7 @@ namespace USB_Historian
 				{
 					// Captures all working state for the log, then rethrows with the original
 					// stack.
-					object[] misc = new object[] { hive, key, property, value, driveData, volumeData, volumeStart, decodedName, nameStart, driveIndex, deviceId, rawData, decodedData, dataStart };
-					ExceptionLogger.Log(ex, misc);
+					ExceptionLogger.Log(ex, hive, key, property, value, driveData, volumeData, volumeStart, decodedName, nameStart, driveIndex, deviceId, rawData, decodedData, dataStart);
 					throw;
 				}
 			}

@@ -40,7 +40,7 @@ namespace USB_Historian
                     USBDevices.ErrorLog.Add("Linked User Account (MountedDevices): Missing Registry Value ControlSet00" + CurrentControlSetIdentifer + @"\Enum\USBB");
                     return;
                 }
-                //Iterate through each key of UsbSTOR (which will be the various vendors)
+                //Iterate through each key of USBB (which will be the various vendors)
                 foreach (RegistryKey key in (MountedDevices.SubKeys))
                 {
                     //Get SubKey Names and split them into their parts.
